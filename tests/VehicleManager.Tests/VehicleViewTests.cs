@@ -1,0 +1,192 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TelreRo.UI.Common.Controls;
+using TelreRo.VehicleManager.BLL;
+using VehicleManager.ViewManager;
+using Xunit;
+
+namespace VehicleManager.Tests
+{
+    /// <summary>
+    /// The Vehicles tab's jobs, run through MainForm as a user would.
+    /// </summary>
+    public class VehicleViewTests : TestSupport
+    {
+        private const string Tool = "toolStripVehicles";
+
+        private static KZDataGridView Grid(Form form)
+        {
+            return Find<KZDataGridView>(form, "kzDataGridViewVehicles");
+        }
+
+        /// <summary>
+        /// Types the file name into the export dialog's file name box and accepts it.
+        /// </summary>
+        private static Func<bool> ChooseExportFile(string file)
+        {
+            return WhenDialog("Export to...", dialog =>
+            {
+                dialog.Controls.Find("fileNameComboBox", true).Concat(dialog.Controls.OfType<ComboBox>())
+                    .First(box => box.Text == "Vehicles.csv").Text = file;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+        }
+
+        private static void AddVehicles(params string[] numbers)
+        {
+            foreach (string number in numbers)
+            {
+                Sql("INSERT INTO VEHICLES (VEHICLENUMBER, MAKE, STATUS) VALUES ('" + number + "', 'Ford', 1)");
+            }
+        }
+
+        [Fact]
+        public void OpensOnTheVehiclesTabWithTheirCount()
+        {
+            AddVehicles("V1", "V2");
+            MainForm form = ShowMainForm();
+
+            Assert.Equal(2, Grid(form).RowCount);
+            Assert.Equal("Vehicles (2)", Find<TabControl>(form, "tabControlMain").SelectedTab.Text);
+        }
+
+        [Fact]
+        public void NewAndSaveStoresTheVehicle()
+        {
+            MainForm form = ShowMainForm();
+            Click(form, Tool, "toolStripButtonNew");
+            Grid(form).Rows[0].Cells["VEHICLENUMBER"].Value = "T-100";
+            Click(form, Tool, "toolStripButtonSave");
+
+            Assert.Equal("T-100|1", Sql("SELECT VEHICLENUMBER || '|' || STATUS FROM VEHICLES"));
+            Click(form, Tool, "toolStripButtonRefresh");
+            Assert.Equal(1, Grid(form).RowCount);
+            Assert.Equal("Vehicles (1)", form.Controls.Find("tabPageVehicles", true)[0].Text);
+        }
+
+        [Fact]
+        public void DeleteAsksFirstAndNoKeepsTheRows()
+        {
+            AddVehicles("V1", "V2");
+            MainForm form = ShowMainForm();
+            Grid(form).SelectAll();
+
+            Func<bool> asked = Answer("Delete entries?", DialogResult.No);
+            Click(form, Tool, "toolStripButtonDelete");
+            Assert.True(asked());
+            Assert.Equal(2L, Sql("SELECT COUNT(*) FROM VEHICLES"));
+
+            bool raised = false;
+            EventHandler handler = (sender, e) => raised = true;
+            VehicleView.DeleteVehicle += handler;
+            asked = Answer("Delete entries?", DialogResult.Yes);
+            Click(form, Tool, "toolStripButtonDelete");
+            VehicleView.DeleteVehicle -= handler;
+            Assert.True(asked() && raised);
+            Assert.Equal(0L, Sql("SELECT COUNT(*) FROM VEHICLES"));
+            Assert.Equal(0, Grid(form).RowCount);
+        }
+
+        [Fact]
+        public void DeleteIsRefusedWhenTheDatabaseIsReadOnly()
+        {
+            AddVehicles("V1");
+            MainForm form = ShowMainForm();
+            Grid(form).SelectAll();
+            File.SetAttributes(TelreRo.Common.DAL.TelreRoDatabase.DatabaseFile, FileAttributes.ReadOnly);
+
+            Func<bool> refused = Answer("Not authorized", DialogResult.OK);
+            Click(form, Tool, "toolStripButtonDelete");
+
+            Assert.True(refused());
+            Assert.Equal(1L, Sql("SELECT COUNT(*) FROM VEHICLES"));
+        }
+
+        [Fact]
+        public void ExportWritesTheTableToTheChosenFile()
+        {
+            AddVehicles("V1", "V,2");
+            MainForm form = ShowMainForm();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+
+            Func<bool> chosen = ChooseExportFile(file);
+            Click(form, Tool, "toolStripButtonExport");
+
+            Assert.True(chosen());
+            string[] lines = File.ReadAllLines(file);
+            File.Delete(file);
+            Assert.Equal(3, lines.Length);
+            Assert.StartsWith("VEHICLENUMBER,VEHICLEID,", lines[0]);
+            Assert.StartsWith("\"V,2\",2,", lines[2]);
+        }
+
+        [Fact]
+        public void ExportOfNoRowsSaysThereIsNothingToExport()
+        {
+            MainForm form = ShowMainForm();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            Func<bool> chosen = ChooseExportFile(file);
+            Func<bool> told = Answer("No data", DialogResult.OK);
+            Click(form, Tool, "toolStripButtonExport");
+
+            Assert.True(chosen() && told());
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public void RefreshReloadsFromTheDatabase()
+        {
+            MainForm form = ShowMainForm();
+            AddVehicles("V1");
+            Assert.Equal(0, Grid(form).RowCount);
+
+            Click(form, Tool, "toolStripButtonRefresh");
+            Assert.Equal(1, Grid(form).RowCount);
+        }
+
+        [Fact]
+        public void SetInactiveAndActiveChangeTheStatusOfTheSelectedVehicles()
+        {
+            AddVehicles("V1", "V2");
+            MainForm form = ShowMainForm();
+            Grid(form).ClearSelection();
+            Grid(form).Rows[1].Selected = true;
+            int raised = 0;
+            EventHandler handler = (sender, e) => raised++;
+            VehicleView.SetInactive += handler;
+            VehicleView.SetActive += handler;
+
+            Click(form, Tool, "toolStripButtonSetInactive");
+            Assert.Equal("1,0", Sql("SELECT GROUP_CONCAT(STATUS) FROM (SELECT STATUS FROM VEHICLES ORDER BY VEHICLEID)"));
+            Click(form, Tool, "toolStripButtonSetActive");
+            VehicleView.SetInactive -= handler;
+            VehicleView.SetActive -= handler;
+
+            Assert.Equal("1,1", Sql("SELECT GROUP_CONCAT(STATUS) FROM (SELECT STATUS FROM VEHICLES ORDER BY VEHICLEID)"));
+            Assert.Equal(2, raised);
+        }
+
+        [Theory]
+        [InlineData(DialogResult.Yes, "Edited")]
+        [InlineData(DialogResult.No, "Ford")]
+        public void LeavingAnEditedRowAsksToSaveIt(DialogResult answer, string stored)
+        {
+            AddVehicles("V1", "V2");
+            MainForm form = ShowMainForm();
+            KZDataGridView grid = Grid(form);
+            grid.CurrentCell = grid.Rows[0].Cells["MAKE"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "Edited";
+
+            Func<bool> asked = Answer("Save Changes?", answer);
+            grid.CurrentCell = grid.Rows[1].Cells["MAKE"];
+            Application.DoEvents();
+
+            Assert.True(asked());
+            Assert.Equal(stored, Sql("SELECT MAKE FROM VEHICLES WHERE VEHICLENUMBER = 'V1'"));
+            Assert.Equal(stored, grid.Rows[0].Cells["MAKE"].Value);
+        }
+    }
+}
