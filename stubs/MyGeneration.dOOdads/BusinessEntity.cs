@@ -42,6 +42,14 @@ namespace MyGeneration.dOOdads
         }
 
         /// <summary>
+        /// Loads every row of the source.
+        /// </summary>
+        public virtual bool LoadAll()
+        {
+            return this.LoadFromSql(this.QuerySource);
+        }
+
+        /// <summary>
         /// Loads every row of a table, view or stored query given by name.
         /// </summary>
         protected bool LoadFromSql(string sourceName)

@@ -21,11 +21,6 @@ namespace TelreRo.VehicleManager.BLL
             get { return this.where ?? (this.where = new WhereClause(this.Query)); }
         }
 
-        public bool LoadAll()
-        {
-            return this.LoadFromSql(this.QuerySource);
-        }
-
         public class WhereClause
         {
             public readonly WhereParameter STATUS;

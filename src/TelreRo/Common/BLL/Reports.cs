@@ -1,0 +1,33 @@
+using MyGeneration.dOOdads;
+
+namespace TelreRo.Common.BLL
+{
+    /// <summary>
+    /// The REPORTS table: each report's name with the header and footer text printed on it.
+    /// </summary>
+    public class Reports : BusinessEntity
+    {
+        private WhereClause where;
+
+        public Reports(string connectionString)
+        {
+            this.QuerySource = "REPORTS";
+            this.ConnectionString = connectionString;
+        }
+
+        public WhereClause Where
+        {
+            get { return this.where ?? (this.where = new WhereClause(this.Query)); }
+        }
+
+        public class WhereClause
+        {
+            public readonly WhereParameter REPORTNAME;
+
+            public WhereClause(DynamicQuery query)
+            {
+                this.REPORTNAME = query.AddWhereParameter("REPORTNAME");
+            }
+        }
+    }
+}
