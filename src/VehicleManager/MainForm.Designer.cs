@@ -8,6 +8,7 @@ namespace VehicleManager
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TabControl tabControlMain;
         private System.Windows.Forms.TabPage tabPageVehicles;
+        private System.Windows.Forms.TabPage tabPageReports;
         private VehicleManager.ViewManager.VehicleView vehicleView;
 
         /// <summary>
@@ -33,6 +34,7 @@ namespace VehicleManager
         {
             this.tabControlMain = new System.Windows.Forms.TabControl();
             this.tabPageVehicles = new System.Windows.Forms.TabPage();
+            this.tabPageReports = new System.Windows.Forms.TabPage();
             this.vehicleView = new VehicleManager.ViewManager.VehicleView();
             this.tabControlMain.SuspendLayout();
             this.tabPageVehicles.SuspendLayout();
@@ -41,6 +43,7 @@ namespace VehicleManager
             // tabControlMain
             // 
             this.tabControlMain.Controls.Add(this.tabPageVehicles);
+            this.tabControlMain.Controls.Add(this.tabPageReports);
             this.tabControlMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlMain.Name = "tabControlMain";
             this.tabControlMain.SelectedIndex = 0;
@@ -51,6 +54,11 @@ namespace VehicleManager
             this.tabPageVehicles.Controls.Add(this.vehicleView);
             this.tabPageVehicles.Name = "tabPageVehicles";
             this.tabPageVehicles.Text = "Vehicles";
+            // 
+            // tabPageReports
+            // 
+            this.tabPageReports.Name = "tabPageReports";
+            this.tabPageReports.Text = "Reports";
             // 
             // vehicleView
             // 
@@ -64,6 +72,7 @@ namespace VehicleManager
             this.Name = "MainForm";
             this.Text = "Vehicle Manager";
             this.Load += new System.EventHandler(this.MainForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.tabControlMain.ResumeLayout(false);
             this.tabPageVehicles.ResumeLayout(false);
             this.ResumeLayout(false);
