@@ -30,7 +30,7 @@ namespace VehicleManager.Tests
             Assert.Equal(0, parameters[0].Value);
 
             vehicles.Query.Load();
-            Assert.Equal(1, vehicles.DefaultView.Count);
+            Assert.Single(vehicles.DefaultView);
             Assert.Single(vehicles.DefaultView.Table.Columns);
 
             vehicles.Where.STATUS.Operator = WhereParameter.Operand.Between;
