@@ -52,17 +52,12 @@ namespace VehicleManager.Presenters
             this.view.UpdateRecordCount();
         }
 
-        /// <summary>
-        /// The grid's pending edit is committed first, so a cell still being typed in is saved.
-        /// </summary>
         private void View_SaveEntry(object sender, EventArgs e)
         {
             this.view.SaveInProgress = true;
             try
             {
-                this.view.EntryGridView.EndEdit();
-                this.view.GridViewBindingSource.EndEdit();
-                this.vehicles.Save();
+                this.CommitEditsAndSave();
                 this.view.IsDirty = false;
             }
             finally
@@ -105,13 +100,22 @@ namespace VehicleManager.Presenters
             {
                 row["STATUS"] = status;
             }
-            this.view.EntryGridView.EndEdit();
-            this.view.GridViewBindingSource.EndEdit();
-            this.vehicles.Save();
+            this.CommitEditsAndSave();
             this.vehicleView.OnVehiclesChanged(status == 1 ? "Set Active" : "Set Inactive");
         }
 
         #endregion
+
+        /// <summary>
+        /// Commits the grid's pending edit, so a cell still being typed in is saved, then writes
+        /// the table back.
+        /// </summary>
+        private void CommitEditsAndSave()
+        {
+            this.view.EntryGridView.EndEdit();
+            this.view.GridViewBindingSource.EndEdit();
+            this.vehicles.Save();
+        }
 
         private static List<DataRow> SelectedDataRows(DataGridViewSelectedRowCollection selectedRows)
         {

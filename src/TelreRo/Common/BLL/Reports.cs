@@ -1,3 +1,5 @@
+using System.Data;
+using System.Linq;
 using MyGeneration.dOOdads;
 
 namespace TelreRo.Common.BLL
@@ -18,6 +20,16 @@ namespace TelreRo.Common.BLL
         public WhereClause Where
         {
             get { return this.where ?? (this.where = new WhereClause(this.Query)); }
+        }
+
+        /// <summary>
+        /// Loads the row of the named report; null when there is no such report.
+        /// </summary>
+        public DataRow LoadReport(string reportName)
+        {
+            this.Where.REPORTNAME.Value = reportName;
+            this.Query.Load();
+            return this.DefaultView.Table.Rows.Cast<DataRow>().FirstOrDefault();
         }
 
         public class WhereClause

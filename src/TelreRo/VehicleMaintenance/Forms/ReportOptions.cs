@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Linq;
 using System.Windows.Forms;
 using TelreRo.Common.DAL;
 
@@ -12,6 +11,7 @@ namespace TelreRo.VehicleMaintenance.Forms
     public partial class ReportOptions : UserControl
     {
         private Common.BLL.Reports reports;
+        private DataRow reportRow;
 
         public ReportOptions()
         {
@@ -25,13 +25,11 @@ namespace TelreRo.VehicleMaintenance.Forms
         public void LoadData(string reportName)
         {
             this.reports = new Common.BLL.Reports(TelreRoDatabase.ConnectionString);
-            this.reports.Where.REPORTNAME.Value = reportName;
-            this.reports.Query.Load();
-            DataRow row = this.ReportRow;
+            this.reportRow = this.reports.LoadReport(reportName);
             this.labelReportName.Text = reportName;
-            this.textBoxHeader.Text = Convert.ToString(row?["REPORTHEADER"]);
-            this.textBoxFooter.Text = Convert.ToString(row?["REPORTFOOTER"]);
-            this.Enabled = row != null;
+            this.textBoxHeader.Text = Convert.ToString(this.reportRow?["REPORTHEADER"]);
+            this.textBoxFooter.Text = Convert.ToString(this.reportRow?["REPORTFOOTER"]);
+            this.Enabled = this.reportRow != null;
         }
 
         /// <summary>
@@ -39,18 +37,12 @@ namespace TelreRo.VehicleMaintenance.Forms
         /// </summary>
         public void SaveData()
         {
-            DataRow row = this.ReportRow;
-            if (row != null)
+            if (this.reportRow != null)
             {
-                row["REPORTHEADER"] = this.textBoxHeader.Text;
-                row["REPORTFOOTER"] = this.textBoxFooter.Text;
+                this.reportRow["REPORTHEADER"] = this.textBoxHeader.Text;
+                this.reportRow["REPORTFOOTER"] = this.textBoxFooter.Text;
                 this.reports.Save();
             }
-        }
-
-        private DataRow ReportRow
-        {
-            get { return this.reports?.DefaultView.Table.Rows.Cast<DataRow>().FirstOrDefault(); }
         }
     }
 }

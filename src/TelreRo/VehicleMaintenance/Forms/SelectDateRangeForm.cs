@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using MyGeneration.dOOdads;
 using TelreRo.Common;
 using TelreRo.VehicleManager.BLL;
 
@@ -19,9 +18,7 @@ namespace TelreRo.VehicleMaintenance.Forms
             this.comboBoxOdometerUnit.Visible = showOdometerUnit;
 
             PickListValues odometerUnits = new PickListValues();
-            odometerUnits.Where.CATEGORY.Value = "Odometer";
-            odometerUnits.Where.CATEGORY.Operator = WhereParameter.Operand.Equal;
-            odometerUnits.Query.Load();
+            odometerUnits.LoadCategory("Odometer");
             foreach (System.Data.DataRowView unit in odometerUnits.DefaultView)
             {
                 this.comboBoxOdometerUnit.Items.Add(unit["DisplayText"]);

@@ -24,10 +24,7 @@ namespace TelreRo.VehicleMaintenance.Reports
 
         public TelreRoReport(string reportName)
         {
-            Common.BLL.Reports reports = new Common.BLL.Reports(TelreRoDatabase.ConnectionString);
-            reports.Where.REPORTNAME.Value = reportName;
-            reports.Query.Load();
-            DataRow texts = reports.DefaultView.Table.Rows.Cast<DataRow>().FirstOrDefault();
+            DataRow texts = new Common.BLL.Reports(TelreRoDatabase.ConnectionString).LoadReport(reportName);
 
             ReportHeaderBand reportHeader = new ReportHeaderBand();
             reportHeader.Controls.Add(new XRLabel { Text = reportName, WidthF = 650 });

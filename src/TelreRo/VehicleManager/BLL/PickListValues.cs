@@ -31,7 +31,10 @@ namespace TelreRo.VehicleManager.BLL
             return this.LoadCategory("VehicleType");
         }
 
-        private bool LoadCategory(string category)
+        /// <summary>
+        /// Loads the values of one pick list, such as the "Odometer" units.
+        /// </summary>
+        public bool LoadCategory(string category)
         {
             this.Where.CATEGORY.Value = category;
             this.Where.CATEGORY.Operator = WhereParameter.Operand.Equal;
