@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TelreRo.UI.Common.Controls;
 using TelreRo.VehicleManager.BLL;
@@ -19,6 +20,15 @@ namespace VehicleManager.Tests
         private static KZDataGridView Grid(Form form)
         {
             return Find<KZDataGridView>(form, "kzDataGridViewVehicles");
+        }
+
+        /// <summary>
+        /// A key pressed while the control has the focus raises its KeyDown.
+        /// </summary>
+        private static void PressKey(Control control, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+            Application.DoEvents();
         }
 
         /// <summary>
@@ -61,6 +71,7 @@ namespace VehicleManager.Tests
             Click(form, Tool, "toolStripButtonSave");
 
             Assert.Equal("T-100|1", Sql("SELECT VEHICLENUMBER || '|' || STATUS FROM VEHICLES"));
+            Assert.True(Find<ToolStrip>(form, Tool).Items["toolStripButtonNew"].Enabled);
             Click(form, Tool, "toolStripButtonRefresh");
             Assert.Equal(1, Grid(form).RowCount);
             Assert.Equal("Vehicles (1)", form.Controls.Find("tabPageVehicles", true)[0].Text);
@@ -100,6 +111,9 @@ namespace VehicleManager.Tests
             Func<bool> refused = Answer("Not authorized", DialogResult.OK);
             Click(form, Tool, "toolStripButtonDelete");
 
+            Assert.True(refused());
+            refused = Answer("Not authorized", DialogResult.OK);
+            PressKey(Grid(form), Keys.Delete);
             Assert.True(refused());
             Assert.Equal(1L, Sql("SELECT COUNT(*) FROM VEHICLES"));
         }
@@ -180,13 +194,40 @@ namespace VehicleManager.Tests
             grid.BeginEdit(true);
             grid.EditingControl.Text = "Edited";
 
+            // Another cell of the same row is not leaving the row.
             Func<bool> asked = Answer("Save Changes?", answer);
+            grid.CurrentCell = grid.Rows[0].Cells["MODEL"];
+            Application.DoEvents();
+            Assert.False(asked());
+
             grid.CurrentCell = grid.Rows[1].Cells["MAKE"];
             Application.DoEvents();
 
             Assert.True(asked());
             Assert.Equal(stored, Sql("SELECT MAKE FROM VEHICLES WHERE VEHICLENUMBER = 'V1'"));
             Assert.Equal(stored, grid.Rows[0].Cells["MAKE"].Value);
+        }
+
+        [Fact]
+        public void SavingANewVehicleOnLeavingItsRowKeepsTheGridWorking()
+        {
+            AddVehicles("V1", "V2");
+            MainForm form = ShowMainForm();
+            KZDataGridView grid = Grid(form);
+            Click(form, Tool, "toolStripButtonNew");
+            grid.CurrentCell = grid.Rows[0].Cells["VEHICLENUMBER"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "Y-400";
+
+            Func<bool> asked = Answer("Save Changes?", DialogResult.Yes);
+            grid.CurrentCell = grid.Rows[2].Cells["VEHICLENUMBER"];
+            Application.DoEvents();
+
+            Assert.True(asked());
+            Assert.Equal(3L, Sql("SELECT VEHICLEID FROM VEHICLES WHERE VEHICLENUMBER = 'Y-400'"));
+            Assert.Equal("Y-400", grid.Rows[2].Cells["VEHICLENUMBER"].Value);
+            Assert.Equal(3L, Convert.ToInt64(grid.Rows[2].Cells["VEHICLEID"].Value));
+            Assert.Equal(2, grid.CurrentCell.RowIndex);
         }
     }
 }

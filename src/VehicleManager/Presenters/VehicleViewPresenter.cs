@@ -59,6 +59,7 @@ namespace VehicleManager.Presenters
             {
                 this.CommitEditsAndSave();
                 this.view.IsDirty = false;
+                this.view.Mode = DataEntryMode.EditOne;
             }
             finally
             {

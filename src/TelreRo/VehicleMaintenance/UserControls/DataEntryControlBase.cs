@@ -243,15 +243,15 @@ namespace TelreRo.VehicleMaintenance.UserControls
         public TabPage TabPageControl { get; set; }
 
         /// <summary>
-        /// Also wired to the grid, so Delete works the same in both views. It bypasses the
-        /// permission check made by HandleButtonClick.
+        /// Also wired to the grid, so Delete works the same in both views. It goes through
+        /// HandleButtonClick, so it makes the same permission check as the toolbar's Delete.
         /// </summary>
         private void listView_KeyDown(object sender, KeyEventArgs e)
         {
             switch (e.KeyCode)
             {
                 case (Keys.Delete):
-                    DeleteSelectedItem();
+                    HandleButtonClick("Delete");
                     break;
             }
         }

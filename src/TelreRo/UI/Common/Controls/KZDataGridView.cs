@@ -4,6 +4,8 @@ namespace TelreRo.UI.Common.Controls
 {
     public class KZDataGridView : DataGridView
     {
+        private bool leavingRow;
+
         /// <summary>
         /// Lets the columns share the grid's width evenly.
         /// </summary>
@@ -13,6 +15,30 @@ namespace TelreRo.UI.Common.Controls
             foreach (DataGridViewColumn column in this.Columns)
             {
                 column.FillWeight = 100;
+            }
+        }
+
+        /// <summary>
+        /// Mono raises RowLeave on every change of the current cell, then enters the cell it found
+        /// before RowLeave ran, which a RowLeave handler that saves and so re-sorts the rows has
+        /// taken out of the grid. A move to another row therefore leaves the current row first and
+        /// then enters the cell now at the chosen place; a move within the row raises no RowLeave.
+        /// </summary>
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            this.leavingRow = rowIndex != (this.CurrentCell?.RowIndex ?? -1);
+            if (this.leavingRow && !base.SetCurrentCellAddressCore(-1, -1, setAnchorCellAddress, validateCurrentCell, false))
+            {
+                return false;
+            }
+            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+        }
+
+        protected override void OnRowLeave(DataGridViewCellEventArgs e)
+        {
+            if (this.leavingRow)
+            {
+                base.OnRowLeave(e);
             }
         }
     }
