@@ -284,7 +284,7 @@ namespace TelreRo.VehicleMaintenance
             // If the date dialog is cancelled, nothing loads and the preview is left unchanged.
             SelectDateRangeForm dlg = new SelectDateRangeForm(false);
             dlg.SelectedDateRange = new DateRange(ReportDateRange.Last3Months);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 // Pending paint messages are processed so the closed dialog is cleared from the
                 // screen before the slow query begins.
@@ -332,7 +332,7 @@ namespace TelreRo.VehicleMaintenance
         {
             SelectDateRangeForm dlg = new SelectDateRangeForm(false);
             dlg.SelectedDateRange = new DateRange(ReportDateRange.Last3Months);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 Application.DoEvents();
                 try
@@ -564,7 +564,7 @@ namespace TelreRo.VehicleMaintenance
             SelectDateRangeForm dlg = new SelectDateRangeForm(false);
             dlg.RangeType = DateRangeType.Future; 
             dlg.SelectedDateRange = new DateRange(ReportDateRange.Next30Days);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 Application.DoEvents();
                 try
@@ -609,7 +609,7 @@ namespace TelreRo.VehicleMaintenance
         {
             SelectDateRangeForm dlg = new SelectDateRangeForm(true);
             dlg.SelectedDateRange = new DateRange(ReportDateRange.Last3Months);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 Application.DoEvents();
                 try
@@ -678,7 +678,7 @@ namespace TelreRo.VehicleMaintenance
         {
             SelectDateRangeForm dlg = new SelectDateRangeForm(true);
             dlg.SelectedDateRange = new DateRange(ReportDateRange.Last3Months);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 Application.DoEvents();
                 try
@@ -734,7 +734,7 @@ namespace TelreRo.VehicleMaintenance
         {
             SelectDateRangeForm dlg = new SelectDateRangeForm(true);
             dlg.SelectedDateRange = new DateRange(ReportDateRange.Last3Months);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 Application.DoEvents();
                 try
@@ -792,7 +792,7 @@ namespace TelreRo.VehicleMaintenance
         {
             SelectDateRangeForm dlg = new SelectDateRangeForm(true);
             dlg.SelectedDateRange = new DateRange(ReportDateRange.Last3Months);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 Application.DoEvents();
                 try
@@ -883,7 +883,7 @@ namespace TelreRo.VehicleMaintenance
         {
             SelectDateRangeForm dlg = new SelectDateRangeForm(true);
             dlg.SelectedDateRange = new DateRange(ReportDateRange.Last3Months);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 Application.DoEvents();
                 try
