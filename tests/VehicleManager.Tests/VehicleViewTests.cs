@@ -32,6 +32,20 @@ namespace VehicleManager.Tests
         }
 
         /// <summary>
+        /// A left click on the cell, through the grid's own mouse handling.
+        /// </summary>
+        private static void ClickCell(KZDataGridView grid, int row, string column)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, true);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+            {
+                typeof(DataGridView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>
         /// Types the file name into the export dialog's file name box and accepts it.
         /// </summary>
         private static Func<bool> ChooseExportFile(string file)
@@ -190,7 +204,10 @@ namespace VehicleManager.Tests
             AddVehicles("V1", "V2");
             MainForm form = ShowMainForm();
             KZDataGridView grid = Grid(form);
-            grid.CurrentCell = grid.Rows[0].Cells["MAKE"];
+
+            // A row entered again, not only the first one shown, is edited.
+            ClickCell(grid, 1, "MAKE");
+            ClickCell(grid, 0, "MAKE");
             grid.BeginEdit(true);
             grid.EditingControl.Text = "Edited";
 
@@ -200,12 +217,14 @@ namespace VehicleManager.Tests
             Application.DoEvents();
             Assert.False(asked());
 
-            grid.CurrentCell = grid.Rows[1].Cells["MAKE"];
-            Application.DoEvents();
+            ClickCell(grid, 1, "MAKE");
 
             Assert.True(asked());
-            Assert.Equal(stored, Sql("SELECT MAKE FROM VEHICLES WHERE VEHICLENUMBER = 'V1'"));
             Assert.Equal(stored, grid.Rows[0].Cells["MAKE"].Value);
+
+            // A later save of another vehicle stores no discarded edit.
+            Click(form, Tool, "toolStripButtonSetInactive");
+            Assert.Equal(stored, Sql("SELECT MAKE FROM VEHICLES WHERE VEHICLENUMBER = 'V1'"));
         }
 
         [Fact]
@@ -220,8 +239,7 @@ namespace VehicleManager.Tests
             grid.EditingControl.Text = "Y-400";
 
             Func<bool> asked = Answer("Save Changes?", DialogResult.Yes);
-            grid.CurrentCell = grid.Rows[2].Cells["VEHICLENUMBER"];
-            Application.DoEvents();
+            ClickCell(grid, 2, "VEHICLENUMBER");
 
             Assert.True(asked());
             Assert.Equal(3L, Sql("SELECT VEHICLEID FROM VEHICLES WHERE VEHICLENUMBER = 'Y-400'"));

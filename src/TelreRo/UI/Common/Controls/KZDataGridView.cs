@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace TelreRo.UI.Common.Controls
@@ -32,6 +33,17 @@ namespace TelreRo.UI.Common.Controls
                 return false;
             }
             return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+        }
+
+        /// <summary>
+        /// Mono's binding begins an edit only on the first item it shows, so "No" at the save
+        /// prompt could not undo an edit of any row entered later. The row's item is therefore put
+        /// in edit when a cell edit starts, and leaving the row without saving cancels it.
+        /// </summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            (this.Rows[e.RowIndex].DataBoundItem as IEditableObject)?.BeginEdit();
+            base.OnCellBeginEdit(e);
         }
 
         protected override void OnRowLeave(DataGridViewCellEventArgs e)
