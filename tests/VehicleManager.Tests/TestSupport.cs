@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -17,6 +18,9 @@ namespace VehicleManager.Tests
     /// </summary>
     public abstract class TestSupport : IDisposable
     {
+        // Dialog watchers still waiting when a test ends, stopped so they answer no later test.
+        private static readonly List<Timer> watchers = new List<Timer>();
+
         protected TestSupport()
         {
             TelreRoDatabase.DatabaseFile = Path.Combine(Path.GetTempPath(), "vm-test-" + Guid.NewGuid().ToString("N") + ".db");
@@ -24,6 +28,8 @@ namespace VehicleManager.Tests
 
         public void Dispose()
         {
+            watchers.ForEach(watcher => watcher.Dispose());
+            watchers.Clear();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 form.Dispose();
@@ -53,6 +59,7 @@ namespace VehicleManager.Tests
         {
             bool seen = false;
             Timer timer = new Timer { Interval = 50 };
+            watchers.Add(timer);
             timer.Tick += (sender, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == caption && form.Visible);

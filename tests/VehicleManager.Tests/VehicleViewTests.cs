@@ -114,6 +114,44 @@ namespace VehicleManager.Tests
             Assert.Equal(0, Grid(form).RowCount);
         }
 
+        /// <summary>
+        /// Text still being typed in a cell stays with its own vehicle when Delete or New changes
+        /// the rows.
+        /// </summary>
+        [Fact]
+        public void DeleteOrNewWhileACellIsEditedLeavesTheOtherVehiclesAlone()
+        {
+            AddVehicles("V1", "V2", "V3");
+            MainForm form = ShowMainForm();
+            KZDataGridView grid = Grid(form);
+            Func<bool> asked = Answer("Save Changes?", DialogResult.Yes);
+
+            // A middle row, then the row that is last.
+            foreach (string remaining in new[] { "V1|Ford,V3|Ford", "V1|Ford" })
+            {
+                ClickCell(grid, 1, "MAKE");
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Opel";
+                Func<bool> confirmed = Answer("Delete entry?", DialogResult.Yes);
+                Click(form, Tool, "toolStripButtonDelete");
+
+                Assert.True(confirmed());
+                Assert.Equal(remaining, Sql("SELECT GROUP_CONCAT(VEHICLENUMBER || '|' || MAKE) FROM (SELECT * FROM VEHICLES ORDER BY VEHICLEID)"));
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), row => Assert.Equal("Ford", row.Cells["MAKE"].Value));
+            }
+            ClickCell(grid, 0, "MAKE");
+            Assert.Equal(0, grid.CurrentCell.RowIndex);
+
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "Fiat";
+            Click(form, Tool, "toolStripButtonNew");
+
+            Assert.Equal(DBNull.Value, grid.Rows[0].Cells["MAKE"].Value);
+            Assert.Equal("Fiat", grid.Rows[1].Cells["MAKE"].Value);
+            Assert.Equal("V1|Ford", Sql("SELECT VEHICLENUMBER || '|' || MAKE FROM VEHICLES"));
+            Assert.False(asked());
+        }
+
         [Fact]
         public void DeleteIsRefusedWhenTheDatabaseIsReadOnly()
         {

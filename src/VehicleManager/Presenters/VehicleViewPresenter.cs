@@ -41,10 +41,13 @@ namespace VehicleManager.Presenters
         #region Event Handlers
 
         /// <summary>
-        /// A new vehicle starts active.
+        /// A new vehicle starts active. New and Delete first commit a cell still being typed in to
+        /// its own row; Mono's grid would put the text on whichever row stands at that index once
+        /// the rows change.
         /// </summary>
         private void View_NewEntry(object sender, EventArgs e)
         {
+            this.view.EntryGridView.EndEdit();
             DataRow row = this.vehicles.DefaultView.Table.NewRow();
             row["STATUS"] = 1;
             this.vehicles.DefaultView.Table.Rows.Add(row);
@@ -73,6 +76,7 @@ namespace VehicleManager.Presenters
         /// </summary>
         private void View_DeleteEntry(object sender, EventArgs e)
         {
+            this.view.EntryGridView.EndEdit();
             foreach (DataRow row in SelectedDataRows((DataGridViewSelectedRowCollection)sender))
             {
                 row.Delete();
