@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using TelreRo.UI.Common.Controls;
 using TelreRo.VehicleManager.BLL;
@@ -74,6 +75,30 @@ namespace VehicleManager.Tests
 
             Assert.Equal(2, Grid(form).RowCount);
             Assert.Equal("Vehicles (2)", Find<TabControl>(form, "tabControlMain").SelectedTab.Text);
+        }
+
+        /// <summary>
+        /// Opens and closes a main window in a frame of its own, so no local still holds its screens.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference[] OpenAndClose()
+        {
+            MainForm form = ShowMainForm();
+            WeakReference[] screens = { new WeakReference(Find<VehicleView>(form, "vehicleView")), new WeakReference(form.ReportView) };
+            form.Dispose();
+            return screens;
+        }
+
+        [Fact]
+        public void AClosedWindowLetsGoOfItsScreens()
+        {
+            AddVehicles("V1");
+            WeakReference[] screens = OpenAndClose();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+
+            Assert.DoesNotContain(screens, screen => screen.IsAlive);
         }
 
         [Fact]
@@ -166,6 +191,10 @@ namespace VehicleManager.Tests
             Assert.True(refused());
             refused = Answer("Not authorized", DialogResult.OK);
             PressKey(Grid(form), Keys.Delete);
+            Assert.True(refused());
+            refused = Answer("Not authorized", DialogResult.OK);
+            Answer("Delete entry?", DialogResult.Yes);
+            Find<VehicleView>(form, "vehicleView").ToolBarClick("Delete");
             Assert.True(refused());
             Assert.Equal(1L, Sql("SELECT COUNT(*) FROM VEHICLES"));
         }

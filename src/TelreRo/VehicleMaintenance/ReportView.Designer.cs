@@ -1,3 +1,5 @@
+using VehicleManager.ViewManager;
+
 namespace TelreRo.VehicleMaintenance
 {
     partial class ReportView
@@ -25,6 +27,13 @@ namespace TelreRo.VehicleMaintenance
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                VehicleView.SaveVehicle -= new System.EventHandler(VehicleListChanged);
+                VehicleView.SetActive -= new System.EventHandler(VehicleListChanged);
+                VehicleView.SetInactive -= new System.EventHandler(VehicleListChanged);
+                VehicleView.DeleteVehicle -= new System.EventHandler(VehicleListChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

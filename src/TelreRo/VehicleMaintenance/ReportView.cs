@@ -56,7 +56,7 @@ namespace TelreRo.VehicleMaintenance
             groupBoxFilter.Height = this.kryptonComboBoxVehicle.Height + 35;
 
             // The vehicle combo reloads whenever vehicles are saved, activated, deactivated or
-            // deleted elsewhere. These are static events, so this form stays subscribed to them.
+            // deleted elsewhere. These are static events, so Dispose unsubscribes this form.
             VehicleView.SaveVehicle += new EventHandler(VehicleListChanged);
             VehicleView.SetActive += new EventHandler(VehicleListChanged);
             VehicleView.SetInactive += new EventHandler(VehicleListChanged);
@@ -178,6 +178,7 @@ namespace TelreRo.VehicleMaintenance
             {
                 loadSelectedReport(false);
             }
+            optionsForm.Dispose();
         }
 
         private void barButtonItemOpenInNewWindow_ItemClick(object sender, ItemClickEventArgs e)
@@ -326,6 +327,7 @@ namespace TelreRo.VehicleMaintenance
                     Cursor.Current = Cursors.Default;
                 }
             }
+            dlg.Dispose();
         }
 
         private void loadServiceExpenseDetailReport(bool OpenInNewWindow)
@@ -369,6 +371,7 @@ namespace TelreRo.VehicleMaintenance
                     Cursor.Current = Cursors.Default;
                 }
             }
+            dlg.Dispose();
         }
 
         private void loadVendorAddressListReport(bool OpenInNewWindow)
@@ -603,6 +606,7 @@ namespace TelreRo.VehicleMaintenance
                     Cursor.Current = Cursors.Default;
                 }
             }
+            dlg.Dispose();
         }
 
         private void loadFuelLogReport(bool OpenInNewWindow)
@@ -672,6 +676,7 @@ namespace TelreRo.VehicleMaintenance
                     Cursor.Current = Cursors.Default;
                 }
             }
+            dlg.Dispose();
         }
 
         private void loadFuelLogSummaryByVehicle(bool OpenInNewWindow)
@@ -728,6 +733,7 @@ namespace TelreRo.VehicleMaintenance
                     Cursor.Current = Cursors.Default;
                 }
             }
+            dlg.Dispose();
         }
 
         private void loadFuelLogSummaryByDriver(bool OpenInNewWindow)
@@ -786,6 +792,7 @@ namespace TelreRo.VehicleMaintenance
                     Cursor.Current = Cursors.Default;
                 }
             }
+            dlg.Dispose();
         }
 
         private void loadFuelLogSummaryByStateReport(bool OpenInNewWindow)
@@ -838,6 +845,7 @@ namespace TelreRo.VehicleMaintenance
                     Cursor.Current = Cursors.Default;
                 }
             }
+            dlg.Dispose();
         }
 
         private void loadLicenseAndInsuranceReport(bool OpenInNewWindow)
@@ -934,6 +942,7 @@ namespace TelreRo.VehicleMaintenance
                     Cursor.Current = Cursors.Default;
                 }
             }
+            dlg.Dispose();
         }
 
         /// <summary>

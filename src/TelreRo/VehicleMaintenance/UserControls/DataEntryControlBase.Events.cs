@@ -26,8 +26,12 @@ namespace TelreRo.VehicleMaintenance.UserControls
 
         private void ViewBindingSource_BindingComplete(object sender, BindingCompleteEventArgs e)
         {
-            // If we're here, the user changed data so allow the user to save the record if needed
-            IsDirty = true;
+            // A value pushed from a control to the data source means the user changed data, so
+            // allow the user to save the record if needed. Pushes into the controls change nothing.
+            if (e.BindingCompleteContext == BindingCompleteContext.DataSourceUpdate)
+            {
+                IsDirty = true;
+            }
         }
         private void EntryGridView_SelectionChanged(object sender, EventArgs e)
         {

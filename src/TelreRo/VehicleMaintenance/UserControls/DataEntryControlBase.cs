@@ -34,8 +34,8 @@ namespace TelreRo.VehicleMaintenance.UserControls
         #region Constructor(s)
 
         /// <summary>
-        /// The Application.Idle subscription runs for as long as the application idles, so button
-        /// states are recalculated after every burst of input.
+        /// The Application.Idle subscription runs for as long as the control lives, so button
+        /// states are recalculated after every burst of input. Dispose ends it.
         /// </summary>
         protected DataEntryControlBase()
         {
@@ -417,6 +417,11 @@ namespace TelreRo.VehicleMaintenance.UserControls
                     break;
 
                 case ("Delete"):
+                    if (DatabaseSecurity.CheckAuthorizationToModify() == false)
+                    {
+                        DatabaseSecurityPresenter.DisplayAuthorizationFailedMessage();
+                        break;
+                    }
                     DeleteSelectedItem();
 
                     break;
@@ -445,15 +450,22 @@ namespace TelreRo.VehicleMaintenance.UserControls
                 entity.Sort = string.Empty;
             }
 
-            // Each call creates a new binding source and adds the grid handlers again. Repeated
-            // calls therefore raise RowLeave and SelectionChanged more than once.
+            // Each call creates a new binding source. The previous one and the grid let go of the
+            // handlers first, so a reload raises RowLeave and SelectionChanged only once.
+            if (GridViewBindingSource != null)
+            {
+                GridViewBindingSource.CurrentItemChanged -= this.BindingSource_CurrentItemChanged;
+                GridViewBindingSource.BindingComplete -= this.ViewBindingSource_BindingComplete;
+            }
             GridViewBindingSource = new BindingSource(entity, "DefaultView");
 
             GridViewBindingSource.CurrentItemChanged += this.BindingSource_CurrentItemChanged;
             GridViewBindingSource.BindingComplete += this.ViewBindingSource_BindingComplete;
             EntryGridView.DataSource = GridViewBindingSource;
+            EntryGridView.RowLeave -= this.KzDataGridView_RowLeave;
             EntryGridView.RowLeave += this.KzDataGridView_RowLeave;
             EntryGridView.FillColumnsEvenly();
+            EntryGridView.SelectionChanged -= this.EntryGridView_SelectionChanged;
             EntryGridView.SelectionChanged += this.EntryGridView_SelectionChanged;
             EnableNew = true;
         }
@@ -730,6 +742,11 @@ namespace TelreRo.VehicleMaintenance.UserControls
         #region Clean up any resources being used.
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Application.Idle -= Application_Idle;
+            }
+
             if (disposing && components != null)
             {
                 components.Dispose();
