@@ -347,10 +347,10 @@ namespace TelreRo.VehicleMaintenance.UserControls
             // buttons are on exactly when the grid has rows.
             if (EntryGridView != null)
             {
-                bool recordCount = EntryGridView.RowCount > 0 ? true : false;
-                EnableDataEntry = recordCount;
-                EnableDelete = recordCount;
-                EnableSave = recordCount;
+                bool hasRows = EntryGridView.RowCount > 0;
+                EnableDataEntry = hasRows;
+                EnableDelete = hasRows;
+                EnableSave = hasRows;
             }
         }
 
@@ -488,7 +488,7 @@ namespace TelreRo.VehicleMaintenance.UserControls
                     {
                         SaveEntry(null, null);
                     }
-                    this.EnableDataEntry = this.EntryGridView.Rows.Count > 0 ? true : false;
+                    this.EnableDataEntry = this.EntryGridView.Rows.Count > 0;
                     break;
 
                 case ("Delete"):
@@ -500,7 +500,7 @@ namespace TelreRo.VehicleMaintenance.UserControls
                     }
                     DeleteSelectedItem();
                     //Delete can delete all records so we must enable data entry
-                    this.EnableDataEntry = this.EntryGridView.Rows.Count > 0 ? true : false;
+                    this.EnableDataEntry = this.EntryGridView.Rows.Count > 0;
                     break;
 
                 case ("Export"):
