@@ -437,10 +437,7 @@ namespace TelreRo.VehicleMaintenance
             partsListReport.PageBreak = this.PageBreak;
 
             // An empty filter, meaning no vehicle is selected, leaves every row with STATUS 1.
-            string filter = string.Empty;
-            filter += this.getFilterText("VEHICLEID");
-
-            partsList.Filter = filter;
+            partsList.Filter = this.getFilterText("VEHICLEID");
             partsListReport.DataSource = partsList.DefaultView;
 
             previewReport(OpenInNewWindow, partsListReport);
